@@ -31,7 +31,7 @@ namespace ScramblingUtilities
         private static string GetPlatformSpecificDependencyPath()
         {
             var arch = Environment.Is64BitProcess ? "64" : "32";
-            return Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), $@"{arch}Bit\");
+            return Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), $"{arch}Bit");
         }
 
         private static Assembly Load()
