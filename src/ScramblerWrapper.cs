@@ -45,7 +45,7 @@ namespace ScramblingUtilities
 
         protected virtual void Dispose(bool isDisposing)
         {
-            _instance.Dispose();
+            _instance?.Dispose();
         }
     }
 }

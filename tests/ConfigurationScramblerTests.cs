@@ -17,6 +17,16 @@ namespace ScramblingUtilities.Tests
         }
 
         [Fact]
+        public void HalfBuiltWrapperFinalizesQuietly()
+        {
+            // An assembly without CfgScrambler makes the constructor throw; the finalizer still runs.
+            var wrapper = typeof(ConfigurationScrambler).Assembly.GetType("ScramblingUtilities.ScramblerWrapper");
+            Assert.Throws<TargetInvocationException>(() => Activator.CreateInstance(wrapper, typeof(Assert).Assembly));
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+        }
+
+        [Fact]
         public void BitnessFolderLeadsPathOnce()
         {
             ConfigurationScrambler.Scramble("abc", 7);
