@@ -14,9 +14,9 @@ namespace ScramblingUtilities
         {
             // Matches the full type name exactly, so the type must be outside any namespace. First
             // throws if none matches.
-            var scrambler = scramblerAssembly.DefinedTypes.First(t => t.FullName.Equals(TypeName));
+            var scramblerType = scramblerAssembly.DefinedTypes.First(t => t.FullName.Equals(TypeName));
             // The cast throws if the type does not implement IDisposable.
-            _instance = (IDisposable) Activator.CreateInstance(scrambler);
+            _instance = (IDisposable) Activator.CreateInstance(scramblerType);
 
             if (_instance == null)
                 throw new InvalidOperationException($"Cannot create an instance of a type: {TypeName}");
